@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityStandardAssets.Copy._2D;
 
 
 /// <summary>
