@@ -133,9 +133,9 @@ public class BOSSORC : MonoBehaviour {
 		{
 			Anim.SetBool("course",true);
 			Vector2 force = (Vector2)joueur1.transform.position - (Vector2)transform.position;
-			float angle1 = Mathf.Atan2(force.y,force.x);
+			float angle1 = Mathf.Atan2(0,force.x);
 			float angle2 = angle1 * Mathf.Rad2Deg;
-			// Turns about the Y axis by the direction angle in degrees.
+			// Turns about the Y axis to the hero's side: 0 to the right, 180 to the left.
 			transform.rotation = Quaternion.Euler(0,angle2,0);
 			
 			

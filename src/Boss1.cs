@@ -46,7 +46,7 @@ public class Boss1 : MonoBehaviour {
 	public int tir;
 	public int degatsrecu;
 	void Start () {
-		heal = vie;
+		vie = heal;
 		Anim= GetComponent<Animator>();
 		joueur1 = GameObject.FindGameObjectWithTag("HERO");
 		
@@ -179,7 +179,7 @@ public class Boss1 : MonoBehaviour {
 		{
 			Anim.SetBool("course",true);
 			Vector2 force = (Vector2)joueur1.transform.position - (Vector2)transform.position;
-			float angle1 = Mathf.Atan2(force.y,force.x);
+			float angle1 = Mathf.Atan2(0,force.x);
 			float angle2 = angle1 * Mathf.Rad2Deg;
 			transform.rotation = Quaternion.Euler(0,angle2,0);
 			tir=1;

@@ -17,8 +17,8 @@ public class Change : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Unset keys read as 0, which replaces the initial BLEU value of 1.
-		BLEU = PlayerPrefs.GetInt("bleu");
+		// Blue until a colour is saved.
+		BLEU = PlayerPrefs.GetInt("bleu", 1);
 		ROUGE = PlayerPrefs.GetInt("rouge");
 		VERT = PlayerPrefs.GetInt("vert");
 		

@@ -153,11 +153,16 @@ public class ChoixCapacity : MonoBehaviour {
 	}  
 	
 	/// <summary>
-	/// Resets only the counter. The four ability flags and their saved values stay as they were.
+	/// Resets the counter and the four ability flags, and saves them, so the choice starts again.
 	/// </summary>
 	public void total (){
 		
 		Total=0;
+		SATK=SJUMP=SINVI=STIME=0;
+		PlayerPrefs.SetInt("SATK",SATK);
+		PlayerPrefs.SetInt("SJUMP",SJUMP);
+		PlayerPrefs.SetInt("SINVI",SINVI);
+		PlayerPrefs.SetInt("STIME",STIME);
 		PlayerPrefs.SetInt("Total",Total);
 		
 		

@@ -376,9 +376,9 @@ public class Ennemy : MonoBehaviour
             Vector2 demoyen1 = transform.position;
 
             Vector2 heel1 = moyenne1 - demoyen1;
-            float angle1 = Mathf.Atan2(heel1.y, heel1.x);
+            float angle1 = Mathf.Atan2(0, heel1.x);
             float degres1 = angle1 * Mathf.Rad2Deg;
-            // Atan2 gives the heading angle, applied as Y rotation: a hero to the left (180°)
+            // Only the hero's side counts, applied as Y rotation: a hero to the left (180°)
             // flips the sprite, one to the right (0°) leaves it unflipped.
             transform.rotation = Quaternion.Euler(0, degres1, 0);
 

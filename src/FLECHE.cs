@@ -47,9 +47,7 @@ public class FLECHE : MonoBehaviour {
 		Vector2 force1 = (Vector2)target1.transform.position - (Vector2)transform.position;
 		float angle1 = Mathf.Atan2(force1.y,force1.x);
 		float angle2 = angle1 * Mathf.Rad2Deg;
-		transform.rotation = Quaternion.Euler(0,angle2,0);
 		
-		transform.rotation = Quaternion.Euler(0,0,180);
 		Vector3 desiredForward = target.transform.position - transform.position;
 		
 		// SmoothDamp turns the heading toward the hero over about 1.5 s, so the arrow curves
@@ -59,7 +57,7 @@ public class FLECHE : MonoBehaviour {
 		GetComponent<Rigidbody2D>().velocity = transform.forward*150;
 		
 	}
-	void OnCollisionEnter (Collision other)
+	void OnCollisionEnter2D (Collision2D other)
 	{
 		Destruction ();
 	}

@@ -235,7 +235,7 @@ public class VieArcher : MonoBehaviour {
 			Anim.SetBool("course",true);
 			atk = 1;
 			Vector2 force = (Vector2)joueur1.transform.position - (Vector2)transform.position;
-			float angle1 = Mathf.Atan2(force.y,force.x);
+			float angle1 = Mathf.Atan2(0,force.x);
 			float angle2 = angle1 * Mathf.Rad2Deg;
 			transform.rotation = Quaternion.Euler(0,angle2,0);
 			

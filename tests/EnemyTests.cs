@@ -14,10 +14,11 @@ public class EnemyTests : SceneTest
     {
         var hero = Hero();
         var sword = Tagged("Sword", "EPEE");
-        var enemy = Enemy(new Vector3(10, 0, 0));
+        var enemy = Enemy(new Vector3(10, 5, 0));
         var bars = Bars(enemy, "HealthBar100", "HealthBar75", "HealthBar50", "HealthBar25");
         Run(Frame);
         Assert.True(enemy.transform.position.x < 10 && enemy.GetComponent<Animator>().GetBool("course"));
+        Assert.Equal(-1f, enemy.transform.forward.z, 4); // flipped to face the hero below and to the left
         PlatformerCharacter2D.attaque = 1;
         Hit(enemy.gameObject, sword);
         Hit(enemy.gameObject, sword);
@@ -87,8 +88,15 @@ public class EnemyTests : SceneTest
         float shotFrom = arrow.transform.position.x;
         Run(2 * Frame);
         Assert.True(arrow.transform.position.x < shotFrom);
+        Run(Frame);
+        Assert.True(arrow.transform.position.x < 1); // its heading keeps turning to the hero
         Hit(arrow.gameObject, hero);
         Assert.Equal(80, PlatformerCharacter2D.Vie);
+        Run(1.125f);
+        var next = Assert.Single(Object.FindObjectsOfType<FLECHE>());
+        next.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D(new GameObject("Mur")));
+        Run(Frame);
+        Assert.True(next == null);
 
         archer.transform.position = new Vector3(3, 0, 0);
         Run(Frame);
@@ -137,7 +145,6 @@ public class EnemyTests : SceneTest
     {
         Hero();
         var boss = Body("Boss", new Vector3(4, 0, 0)).AddComponent<Boss1>();
-        boss.vie = 20;
         boss.pipeVelocityG = new Vector3(3, 0, 0);
         for (int i = 1; i <= 7; i++)
         {
@@ -146,6 +153,7 @@ public class EnemyTests : SceneTest
         }
         var door = Place(boss, "PorteFin");
         Run(Frame + 1);
+        Assert.Equal(100, boss.vie);
         Assert.All(Enumerable.Range(1, 7), i => Assert.Equal(1, Count($"Shot{i}(Clone)")));
         Run(1.25f);
         Assert.All(Enumerable.Range(1, 7), i => Assert.Equal(2, Count($"Shot{i}(Clone)")));
@@ -154,7 +162,8 @@ public class EnemyTests : SceneTest
         Assert.Equal(3f, boss.GetComponent<Rigidbody2D>().velocity.x);
         Ennemy.DegatRecuEnnemy = 20;
         PlatformerCharacter2D.attaque = 1;
-        Hit(boss.gameObject, Tagged("Sword", "EPEE"));
+        var sword = Tagged("Sword", "EPEE");
+        for (int i = 0; i < 5; i++) Hit(boss.gameObject, sword);
         Run(Frame);
         Assert.False(door.activeSelf);
         Run(3);

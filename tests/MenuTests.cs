@@ -123,7 +123,11 @@ public class MenuTests : SceneTest
         Run(Frame);
         Assert.All(markers, m => Assert.False(m.activeSelf));
         menu.total();
-        Assert.Equal((0, 0, 1, 1), (menu.Total, PlayerPrefs.GetInt("Total"), ChoixCapacity.SJUMP, PlayerPrefs.GetInt("SJUMP")));
+        Assert.Equal((0, 0, 0, 0), (menu.Total, PlayerPrefs.GetInt("Total"), ChoixCapacity.SJUMP, PlayerPrefs.GetInt("SJUMP")));
+        menu.Superattack();
+        menu.Invisility();
+        menu.SuperSAUT();
+        Assert.Equal(new[] { 1, 0, 1, 0, 2 }, saved);
     }
 
     [Fact]
