@@ -44,10 +44,6 @@ public class FLECHE : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		Vector2 force1 = (Vector2)target1.transform.position - (Vector2)transform.position;
-		float angle1 = Mathf.Atan2(force1.y,force1.x);
-		float angle2 = angle1 * Mathf.Rad2Deg;
-		
 		Vector3 desiredForward = target.transform.position - transform.position;
 		
 		// SmoothDamp turns the heading toward the hero over about 1.5 s, so the arrow curves
