@@ -11,8 +11,7 @@ public class Soncoins : MonoBehaviour {
 	/// Awake has set source first; the pickup sound plays once at full volume.
 	/// </summary>
 	void Start () {
-		float vol = sonhaut;
-		source.PlayOneShot(coins, vol);
+		source.PlayOneShot(coins, sonhaut);
 	}
 
 

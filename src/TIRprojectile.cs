@@ -17,8 +17,7 @@ public class TIRprojectile : MonoBehaviour {
 	/// </summary>
 	void Start () {
 		GetComponent<Rigidbody2D>().velocity = pipeVelocity;
-		float vol = sonhaut;
-		source.PlayOneShot(TIR, vol);
+		source.PlayOneShot(TIR, sonhaut);
     }
 	void OnTriggerEnter2D (Collider2D coll)
 	{
