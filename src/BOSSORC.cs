@@ -132,11 +132,10 @@ public class BOSSORC : MonoBehaviour {
 		if (getDistance () >= 5 && getDistance () < 15 && PlatformerCharacter2D.INVISIBILITY==0)
 		{
 			Anim.SetBool("course",true);
-			Vector2 force = (Vector2)joueur1.transform.position - (Vector2)transform.position;
-			float angle1 = Mathf.Atan2(0,force.x);
-			float angle2 = angle1 * Mathf.Rad2Deg;
+			Vector2 versJoueur = joueur1.transform.position - transform.position;
+			float degres = Mathf.Atan2(0,versJoueur.x) * Mathf.Rad2Deg;
 			// Turns about the Y axis to the hero's side: 0 to the right, 180 to the left.
-			transform.rotation = Quaternion.Euler(0,angle2,0);
+			transform.rotation = Quaternion.Euler(0,degres,0);
 			
 			
 			joueuvu1 = true;

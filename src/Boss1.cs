@@ -178,10 +178,9 @@ public class Boss1 : MonoBehaviour {
 		if (getDistance () >= 5 && getDistance () < 15 && PlatformerCharacter2D.INVISIBILITY==0)
 		{
 			Anim.SetBool("course",true);
-			Vector2 force = (Vector2)joueur1.transform.position - (Vector2)transform.position;
-			float angle1 = Mathf.Atan2(0,force.x);
-			float angle2 = angle1 * Mathf.Rad2Deg;
-			transform.rotation = Quaternion.Euler(0,angle2,0);
+			Vector2 versJoueur = joueur1.transform.position - transform.position;
+			float degres = Mathf.Atan2(0,versJoueur.x) * Mathf.Rad2Deg;
+			transform.rotation = Quaternion.Euler(0,degres,0);
 			tir=1;
 			
 			

@@ -371,16 +371,11 @@ public class Ennemy : MonoBehaviour
 
 
 
-            Vector2 moyenne1 = joueur1.transform.position;
-
-            Vector2 demoyen1 = transform.position;
-
-            Vector2 heel1 = moyenne1 - demoyen1;
-            float angle1 = Mathf.Atan2(0, heel1.x);
-            float degres1 = angle1 * Mathf.Rad2Deg;
+            Vector2 versJoueur = joueur1.transform.position - transform.position;
+            float degres = Mathf.Atan2(0, versJoueur.x) * Mathf.Rad2Deg;
             // Only the hero's side counts, applied as Y rotation: a hero to the left (180°)
             // flips the sprite, one to the right (0°) leaves it unflipped.
-            transform.rotation = Quaternion.Euler(0, degres1, 0);
+            transform.rotation = Quaternion.Euler(0, degres, 0);
 
 
 

@@ -234,10 +234,9 @@ public class VieArcher : MonoBehaviour {
 			joueuvu1 = true;
 			Anim.SetBool("course",true);
 			atk = 1;
-			Vector2 force = (Vector2)joueur1.transform.position - (Vector2)transform.position;
-			float angle1 = Mathf.Atan2(0,force.x);
-			float angle2 = angle1 * Mathf.Rad2Deg;
-			transform.rotation = Quaternion.Euler(0,angle2,0);
+			Vector2 versJoueur = joueur1.transform.position - transform.position;
+			float degres = Mathf.Atan2(0,versJoueur.x) * Mathf.Rad2Deg;
+			transform.rotation = Quaternion.Euler(0,degres,0);
 			
 		}
 		
